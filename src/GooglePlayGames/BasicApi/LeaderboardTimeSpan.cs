@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace GooglePlayGames.BasicApi
+{
+    /// <summary>
+    /// Values start at 1, so the default value of 0 matches no member.
+    /// </summary>
+    public enum LeaderboardTimeSpan 
+    {
+        Daily = 1,
+        Weekly = 2,
+        AllTime = 3
+    }
+}

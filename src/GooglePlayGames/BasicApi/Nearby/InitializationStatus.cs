@@ -1,0 +1,14 @@
+namespace GooglePlayGames.BasicApi.Nearby
+{
+    /// <summary>
+    /// Success is 0, so a field left at its default reads as Success.
+    /// </summary>
+    public enum InitializationStatus
+    {
+        Success = 0,
+
+        VersionUpdateRequired = 1,
+
+        InternalError = 2
+    }
+}
