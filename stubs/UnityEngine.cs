@@ -67,6 +67,10 @@ namespace UnityEngine
 			return Loop.Live().FirstOrDefault(go => go.name == name);
 		}
 
+		public static GameObject[] FindGameObjectsWithTag(string tag){
+			return Loop.Live().Where(go => go.CompareTag(tag)).ToArray();
+		}
+
 		public Transform transform {
 			get { return (Transform)components[0]; }
 		}
@@ -89,7 +93,7 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		Component AddComponent(Type type){
+		public Component AddComponent(Type type){
 			var component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
 			components.Add(component);
