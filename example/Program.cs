@@ -36,15 +36,15 @@ public static class Program {
 			foreach (var bullet in UnityEngine.Object.FindObjectsOfType<FruitBullet>()) {
 				var target = GameObject.FindGameObjectsWithTag("Obsticals").FirstOrDefault();
 				if (target != null && Flown(spawned, bullet.gameObject, 0.1f))
-					Touch(bullet.gameObject, target);
+					Scenes.Touch(bullet.gameObject, target);
 			}
 			foreach (var gem in GameObject.FindGameObjectsWithTag("Gem"))
-				Touch(gems++ < 2 ? car : collector, gem);
+				Scenes.Touch(gems++ < 2 ? car : collector, gem);
 			foreach (var gunSwitch in GameObject.FindGameObjectsWithTag("GunSwitch"))
-				Touch(switches++ < 1 ? car : collector, gunSwitch);
+				Scenes.Touch(switches++ < 1 ? car : collector, gunSwitch);
 			foreach (var obstacle in GameObject.FindGameObjectsWithTag("Obsticals"))
 				if (Flown(spawned, obstacle, 1))
-					Touch(dodged++ < 3 ? collector : car, obstacle);
+					Scenes.Touch(dodged++ < 3 ? collector : car, obstacle);
 			Show(shown, "", GameObject.Find("txtScore").GetComponent<Text>().text);
 			Show(shown, "Gems", GameObject.Find("txtGems").GetComponent<Text>().text);
 			Show(shown, "Fruit gun: ", GameObject.Find("FruitGun") == null ? "off" : "on");
@@ -60,10 +60,6 @@ public static class Program {
 		if (!spawned.ContainsKey(thing))
 			spawned[thing] = Time.time;
 		return Time.time - spawned[thing] >= seconds;
-	}
-
-	static void Touch(GameObject receiver, GameObject other){
-		receiver.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
 	}
 
 	/// <summary>

@@ -26,6 +26,13 @@ public static class Scenes {
 			Loop.PlayFrame(frame);
 	}
 
+	/// <summary>
+	/// Delivers a contact as Unity's physics would report it.
+	/// </summary>
+	public static void Touch(GameObject receiver, GameObject other){
+		receiver.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
+	}
+
 	static void Build(string name){
 		Console.WriteLine("Scene: " + name);
 		switch (name) {
@@ -69,7 +76,7 @@ public static class Scenes {
 		var bullet = Prefab("FruitBullet", null, 8f, typeof(FruitBullet));
 		Fill(bullet.GetComponent<Moveleft>(), "scoreEffectSpeed", false);
 		var gun = new GameObject("FruitGun", typeof(FruitGun));
-		Fill(gun.GetComponent<FruitGun>(), "projectile", bullet, "guntip", new GameObject("GunTip").transform);
+		Fill(gun.GetComponent<FruitGun>(), "projectile", bullet, "guntip", Place("GunTip", -0.5f));
 		gun.SetActive(false);
 		var pause = Panel("PausePanel", true);
 		pause.AddComponent<SubMenuMgr>();
@@ -105,7 +112,9 @@ public static class Scenes {
 	}
 
 	static void Spawner(string name, GameObject prefab, float minTime, float maxTime){
-		Fill(new GameObject(name, typeof(PrefabSpawner)).GetComponent<PrefabSpawner>(), "preFab", prefab, "minTime", minTime, "maxTime", maxTime);
+		var spawner = new GameObject(name, typeof(PrefabSpawner));
+		spawner.transform.position = new Vector3(10, 0, 0);
+		Fill(spawner.GetComponent<PrefabSpawner>(), "preFab", prefab, "minTime", minTime, "maxTime", maxTime);
 	}
 
 	static Transform Place(string name, float y){

@@ -95,7 +95,11 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> OnAdClosed;
 		public event EventHandler<EventArgs> OnAdLeavingApplication;
 
+		/// <summary>
+		/// A new request replaces the video that was loaded.
+		/// </summary>
 		public void LoadAd(AdRequest request, string adUnitId){
+			loaded = false;
 			MobileAds.Load(() => {
 				loaded = true;
 				OnAdLoaded?.Invoke(this, EventArgs.Empty);

@@ -228,8 +228,9 @@ namespace UnityEngine
 				}
 			Send("FixedUpdate");
 			Send("Update");
+			// A routine is due at its time, allowing for the rounding of summed frame lengths.
 			foreach (var routine in routines.ToArray())
-				if (routines.Contains(routine) && frame > routine.frame && Time.time >= routine.resumeAt)
+				if (routines.Contains(routine) && frame > routine.frame && Time.time + 0.0001f >= routine.resumeAt)
 					Step(routine);
 		}
 
