@@ -21,7 +21,7 @@ public class CarSelection : MonoBehaviour
         RequestInterstitial();
         for (int i = 1; i <= carButtons.Length - 1; i++)
         {
-            if (PlayerPrefs.GetInt("ralretra.cutiecars.Level" + i, 1) == 0)
+            if (PlayerPrefs.GetInt(GameKeys.CAR_LOCK_FLAG + i, 1) == 0)
             {
                 carButtons[i].image.sprite = carSprites[i * 2];
             }

@@ -63,7 +63,7 @@ public class CutieCar : MonoBehaviour {
 	void Awake(){
 		// The stored car index selects both the sprite and the animator state, so it must be
 		// within the playerSpite range.
-		currentPlayer = PlayerPrefs.GetInt("quavonixgames.cutiecars.selectedcar", 0);
+		currentPlayer = PlayerPrefs.GetInt(GameKeys.CURRENT_SELECTED_PLAYER, 0);
 		GetComponentInChildren<SpriteRenderer> ().sprite = playerSpite [currentPlayer];
 		_myAnim = GetComponentInChildren<Animator>();
 		_myAnim.SetInteger ("Car", currentPlayer);
@@ -71,9 +71,9 @@ public class CutieCar : MonoBehaviour {
 		_as = FindObjectOfType<AudioSource>();
 		// The sound-effects switch is stored as an int, where 1 means on and anything else means
 		// off.
-		playAfx = PlayerPrefs.GetInt("quavonixgames.cutiecars.sfxonoff",1)==1?true:false;
+		playAfx = PlayerPrefs.GetInt(GameKeys.SOUNDS_SFX_ON_OFF,1)==1?true:false;
 		// The default here is 50, while Music uses .5 for the same key.
-		_as.volume = PlayerPrefs.GetFloat("quavonixgames.cutiecars.soundsvolume",50f);
+		_as.volume = PlayerPrefs.GetFloat(GameKeys.SOUNDS_VOLUME,50f);
 		pauseMenuAnimator = pausePanel.GetComponent<Animator> ();
 		gameOverMenuAnim = gameOverPanel.GetComponent<Animator> ();
 	}
@@ -85,7 +85,8 @@ public class CutieCar : MonoBehaviour {
 		GetComponent<Transform> ().position = carPositionA.position;
 		movePlayerPlatform.position = roadPositionA.position;
 		canJump = true;
-		txtGems.text = " = " + PlayerPrefs.GetInt ("quavonixgames.cutiecars.gemcount", ScoreManager.Gems);
+		ScoreManager.Gems = PlayerPrefs.GetInt (GameKeys.GEM_COUNT_VAR, 0);
+		txtGems.text = " = " + ScoreManager.Gems;
 		_myAnim.SetInteger("Car", currentPlayer);
 	}
 
@@ -177,7 +178,7 @@ public class CutieCar : MonoBehaviour {
 			// The gem total is saved on every pickup, so it survives a quit in the middle of a
 			// run.
 			ScoreManager.Gems += 1;
-			PlayerPrefs.SetInt("quavonixgames.cutiecars.gemcount" ,ScoreManager.Gems);
+			PlayerPrefs.SetInt(GameKeys.GEM_COUNT_VAR ,ScoreManager.Gems);
 			txtGems.text = "= " + ScoreManager.Gems;
 			Destroy (other.gameObject);
 			PlaySound (_powerup);
@@ -224,11 +225,11 @@ public class CutieCar : MonoBehaviour {
 		Time.timeScale = 1;
 		gameOverMenuAnim.SetBool ("Show", false);
 		// A bonus stage returns to stage selection instead of being replayed.
-		if (PlayerPrefs.GetString ("quavonixgames.cutiecars.playingstage") == "bonus") {
+		if (PlayerPrefs.GetString (GameKeys.CURRENT_SELECTED_SCENE) == "bonus") {
 			SceneManager.LoadScene ("stage_selection");
 		} else {
 			this.noOfLifes = 5;
-			SceneManager.LoadScene (PlayerPrefs.GetString ("quavonixgames.cutiecars.playingstage"));
+			SceneManager.LoadScene (PlayerPrefs.GetString (GameKeys.CURRENT_SELECTED_SCENE));
 		}
 	}
 
@@ -239,11 +240,11 @@ public class CutieCar : MonoBehaviour {
 	/// </summary>
 	private void PublicPostScore(){
 		if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-			Social.ReportScore (ScoreManager.Score, "LEADERBOARD_SCORE_ID", (bool success) => {
+			Social.ReportScore (ScoreManager.Score, CCGooglePlay.leaderboard_highest_scores, (bool success) => {
 			});
 		} else {
 			Social.localUser.Authenticate ((bool success) => {
-				Social.ReportScore (ScoreManager.Score, "LEADERBOARD_SCORE_ID", (bool success1) => {
+				Social.ReportScore (ScoreManager.Score, CCGooglePlay.leaderboard_highest_scores, (bool success1) => {
 				});
 			});
 		}

@@ -57,12 +57,12 @@ public class FruitBullet : MonoBehaviour {
 			// Without a session, the progress report waits for authentication to finish.
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
 				// The score itself is passed as the progress value.
-				Social.ReportProgress ("ACHIEVEMENT_100_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_100, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_100_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_100, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -70,12 +70,12 @@ public class FruitBullet : MonoBehaviour {
 			break;
 		case 500:
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_500_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_500_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_500_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_500_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -83,12 +83,12 @@ public class FruitBullet : MonoBehaviour {
 			break;
 		case 1000:
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_1000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_1000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_1000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_1000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -96,12 +96,12 @@ public class FruitBullet : MonoBehaviour {
 			break;
 		case 5000:
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_5000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_5000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_5000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_5000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -109,12 +109,12 @@ public class FruitBullet : MonoBehaviour {
 			break;
 		case 10000:
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_10000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_10000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_10000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_10000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -122,12 +122,12 @@ public class FruitBullet : MonoBehaviour {
 			break;
 		case 50000:
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_50000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_50000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_50000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_50000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -135,12 +135,12 @@ public class FruitBullet : MonoBehaviour {
 			break;
 		case 100000:
 			if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_100000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_100000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_100000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_100000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});

@@ -32,12 +32,12 @@ public class GameObjCollector : MonoBehaviour {
 		switch (ScoreManager.Score) {
 		case 100:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_100_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_100, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_100_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_100, pScore, (bool success1) => {
 					// handle success or failure
 					});
 				});
@@ -45,12 +45,12 @@ public class GameObjCollector : MonoBehaviour {
 			break;
 		case 500:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_500_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_500_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_500_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_500_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -58,12 +58,12 @@ public class GameObjCollector : MonoBehaviour {
 			break;
 		case 1000:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_1000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_1000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_1000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_1000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -71,12 +71,12 @@ public class GameObjCollector : MonoBehaviour {
 			break;
 		case 5000:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_5000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_5000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_5000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_5000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -84,12 +84,12 @@ public class GameObjCollector : MonoBehaviour {
 			break;
 		case 10000:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_10000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_10000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_10000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_10000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -97,12 +97,12 @@ public class GameObjCollector : MonoBehaviour {
 			break;
 		case 50000:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_50000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_50000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_50000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_50000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});
@@ -110,12 +110,12 @@ public class GameObjCollector : MonoBehaviour {
 			break;
 		case 100000:
 			if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated ()) {
-				Social.ReportProgress ("ACHIEVEMENT_100000_POINTS_ID", pScore, (bool success) => {
+				Social.ReportProgress (CCGooglePlay.achievement_100000_points, pScore, (bool success) => {
 					// handle success or failure
 				});
 			} else {
 				Social.localUser.Authenticate ((bool success) => {
-					Social.ReportProgress ("ACHIEVEMENT_100000_POINTS_ID", pScore, (bool success1) => {
+					Social.ReportProgress (CCGooglePlay.achievement_100000_points, pScore, (bool success1) => {
 						// handle success or failure
 					});
 				});

@@ -43,10 +43,10 @@ public class GooglePlayClass : MonoBehaviour {
 
 	public void showLeaderBoad(){
 		if (PlayGamesPlatform.Instance.IsAuthenticated ()) {
-			PlayGamesPlatform.Instance.ShowLeaderboardUI ("LEADERBOARD_SCORE_ID");
+			PlayGamesPlatform.Instance.ShowLeaderboardUI (CCGooglePlay.leaderboard_highest_scores);
 		} else {
 			Social.localUser.Authenticate ((bool success) => {
-				PlayGamesPlatform.Instance.ShowLeaderboardUI ("LEADERBOARD_SCORE_ID");
+				PlayGamesPlatform.Instance.ShowLeaderboardUI (CCGooglePlay.leaderboard_highest_scores);
 			});
 		}
 	}

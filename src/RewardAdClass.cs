@@ -55,6 +55,20 @@ public class RewardAdClass : MonoBehaviour
 		// event is always caught.
 		RequestRewardedVideo ();
 	}
+	/// <summary>
+	/// The video outlives the scene, so this object's handlers are taken off it when the scene ends;
+	/// otherwise each visit to the scene would add a handler and a video would reward once per visit.
+	/// </summary>
+	void OnDestroy()
+	{
+		rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+		rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+		rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+		rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+		rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+		rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+		rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+	}
 	public void ViewAddBonus()
 	{		
 		// This flag is written even when no video is loaded, and it stays until a reward is
