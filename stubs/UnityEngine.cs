@@ -104,6 +104,9 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		/// <summary>
+		/// Looks at the object itself, where Unity looks first: the scenes here build no children.
+		/// </summary>
 		public T GetComponentInChildren<T>(){
 			return GetComponent<T>();
 		}
