@@ -21,9 +21,9 @@ public static class Scenes {
 		Loop.PlayFrame(0.1f);
 	}
 
-	public static void Play(float seconds, float frame = 0.1f){
-		for (float played = 0; played < seconds; played += frame)
-			Loop.PlayFrame(frame);
+	public static void Play(float seconds){
+		for (float played = 0; played < seconds; played += 0.1f)
+			Loop.PlayFrame(0.1f);
 	}
 
 	/// <summary>

@@ -383,7 +383,6 @@ namespace UnityEngine
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
 		public float angularVelocity;
-		public float mass = 1;
 
 		public void AddForce(Vector2 force, ForceMode2D mode){
 			velocity = new Vector2(velocity.x + Change(force.x, mode), velocity.y + Change(force.y, mode));
@@ -394,10 +393,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// An impulse changes the speed at once; a force acts over the frame.
+		/// An impulse changes the speed at once; a force acts over the frame. The mass is 1.
 		/// </summary>
 		float Change(float amount, ForceMode2D mode){
-			return mode == ForceMode2D.Impulse ? amount / mass : amount / mass * Time.deltaTime;
+			return mode == ForceMode2D.Impulse ? amount : amount * Time.deltaTime;
 		}
 	}
 
