@@ -159,7 +159,8 @@ public class CutieCar : MonoBehaviour {
 				ScoreManager.Score = 0;
 				gameOverPanel.SetActive (true);
 				gameOverMenuAnim.SetBool ("Show", true);
-				// Game over !
+				// Game over ! Time stops, so no obstacle reaches the car after its last life.
+				Time.timeScale = 0;
 				PlaySound(_hurt);
 			}
 			LifeJuggs [noOfLifes].texture = emptyHeart;
@@ -208,6 +209,7 @@ public class CutieCar : MonoBehaviour {
 	}
 
 	public void PauseGame(){
+		Time.timeScale = 0;
 		pauseMenuAnimator.SetBool ("Show", true);
 	}
 

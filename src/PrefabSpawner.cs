@@ -38,7 +38,7 @@ public class PrefabSpawner : MonoBehaviour {
 
 	private void RandomSpawnTime(){
         // Integer division shrinks the upper bound by one second for every 1000 points, so a score
-        // of 2500 gives a range from minTime to maxTime-2.
-        spawnTime = UnityEngine.Random.Range(minTime, maxTime - ScoreManager.Score/1000);
+        // of 2500 gives a range from minTime to maxTime-2; the bound never falls below minTime.
+        spawnTime = UnityEngine.Random.Range(minTime, Math.Max(minTime, maxTime - ScoreManager.Score/1000));
 	}
 }

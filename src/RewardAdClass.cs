@@ -71,11 +71,13 @@ public class RewardAdClass : MonoBehaviour
 	}
 	public void ViewAddBonus()
 	{		
-		// This flag is written even when no video is loaded, and it stays until a reward is
-		// granted.
-		PlayerPrefs.SetString (GameKeys.CURRENT_SELECTED_SCENE, "bonus");       
+		// The flag is written only when a video will really be shown, and it stays until a reward
+		// is granted or the video is closed.
         if (rewardBasedVideo.IsLoaded())
+        {
+			PlayerPrefs.SetString (GameKeys.CURRENT_SELECTED_SCENE, "bonus");
 			rewardBasedVideo.Show ();
+        }
 	}
     public void ViewAdd()
     {
@@ -130,6 +132,10 @@ public class RewardAdClass : MonoBehaviour
 	public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
 	{
 		MonoBehaviour.print("HandleRewardBasedVideoClosed event received");
+		// A video closed before its reward leaves no car unlock or bonus pending for the next one.
+		carUnlock = false;
+		if (PlayerPrefs.GetString(GameKeys.CURRENT_SELECTED_SCENE, string.Empty) == "bonus")
+			PlayerPrefs.SetString(GameKeys.CURRENT_SELECTED_SCENE, "stage_selection");
 		// A shown video cannot be shown again, so a fresh one is requested on close.
 		RequestRewardedVideo ();
     }

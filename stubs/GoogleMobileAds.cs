@@ -1,5 +1,6 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api), an ad service: an ad loads at the start of the next
-// frame, or fails to while MobileAds.noFill is on; a loaded ad shows once and prints that it shows.
+// frame, or fails to while MobileAds.noFill is on; a loaded ad shows once and prints that it shows, and a
+// rewarded video rewards the player unless MobileAds.closedEarly is on.
 using System;
 using UnityEngine;
 
@@ -10,6 +11,10 @@ namespace GoogleMobileAds.Api
 		/// The host's switch: while it is on, the service has no ad to fill a request.
 		/// </summary>
 		public static bool noFill;
+		/// <summary>
+		/// The host's switch: while it is on, the player closes each rewarded video before its end.
+		/// </summary>
+		public static bool closedEarly;
 
 		internal static void Load(Action loaded, Action<string> failed){
 			Loop.Later(() => {
@@ -111,7 +116,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		/// <summary>
-		/// The player watches the video to its end.
+		/// The player watches the video to its end, or closes it before the reward.
 		/// </summary>
 		public void Show(){
 			if (!loaded)
@@ -120,7 +125,8 @@ namespace GoogleMobileAds.Api
 			Console.WriteLine("A rewarded video shows");
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
 			OnAdStarted?.Invoke(this, EventArgs.Empty);
-			OnAdRewarded?.Invoke(this, new Reward());
+			if (!MobileAds.closedEarly)
+				OnAdRewarded?.Invoke(this, new Reward());
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}

@@ -17,6 +17,7 @@ public abstract class GameTest {
 		ScoreManager.Gems = 0;
 		Time.timeScale = 1;
 		MobileAds.noFill = false;
+		MobileAds.closedEarly = false;
 		CrossPlatformInputManager.SetAxis("Vertical", 0);
 		PlayGamesPlatform.Activate().Authenticate(success => { });
 	}

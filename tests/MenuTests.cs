@@ -106,6 +106,7 @@ public class MenuTests : GameTest {
 			ads.ViewAdd();
 			Loop.PlayFrame(0.1f);
 			ads.ViewAdd();
+			ads.ViewAddBonus();
 		});
 		Assert.Contains("HandleRewardBasedVideoFailedToLoad", output);
 		Assert.DoesNotContain("A rewarded video shows", output);
@@ -120,6 +121,17 @@ public class MenuTests : GameTest {
 		ads.ViewVideoWhilePlayingBonusStage();
 		Assert.Equal(6, PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR));
 
+		MobileAds.closedEarly = true;
+		Loop.PlayFrame(0.1f);
+		ads.ViewAddCarUnLock(1);
+		Loop.PlayFrame(0.1f);
+		ads.ViewAddBonus();
+		MobileAds.closedEarly = false;
+		Loop.PlayFrame(0.1f);
+		ads.ViewAdd();
+		Assert.Equal(8, PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR));
+		Assert.Equal(0, PlayerPrefs.GetInt(GameKeys.CURRENT_SELECTED_PLAYER));
+
 		Loop.PlayFrame(0.1f);
 		ads.ViewAddCarUnLock(1);
 		Assert.Equal(1, PlayerPrefs.GetInt(GameKeys.CURRENT_SELECTED_PLAYER));
@@ -129,7 +141,7 @@ public class MenuTests : GameTest {
 		Find<RewardAdClass>().ViewAddBonus();
 		Assert.Contains(Scene(), new[] { "desert_level", "winter_stage", "nightstage" });
 		Assert.Equal("stage_selection", PlayerPrefs.GetString(GameKeys.CURRENT_SELECTED_SCENE));
-		Assert.Equal(6, PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR));
+		Assert.Equal(8, PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR));
 	}
 
 	[Fact]

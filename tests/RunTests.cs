@@ -69,11 +69,13 @@ public class RunTests : GameTest {
 		Assert.Contains("score 50 posted to " + CCGooglePlay.leaderboard_highest_scores, output);
 		Assert.Equal(0, ScoreManager.Score);
 		Assert.True(GameObject.Find("GameOverPanel").GetComponent<Animator>().GetBool("Show"));
+		Assert.Equal(0, Time.timeScale);
 		Assert.Equal("empty heart", GameObject.Find("Heart0").GetComponent<RawImage>().texture.name);
 		Assert.Contains("hurt", source.played.Select(clip => clip.name));
 
 		PlayerPrefs.SetInt(GameKeys.SOUNDS_SFX_ON_OFF, 0);
-		Scenes.Open("Level1");
+		PlayerPrefs.SetString(GameKeys.CURRENT_SELECTED_SCENE, "Level1");
+		Find<CutieCar>().Restart();
 		Scenes.Touch(Car(), Next("Obsticals"));
 		Assert.Empty(Find<AudioSource>().played);
 	}
@@ -143,10 +145,12 @@ public class RunTests : GameTest {
 		var gems = Enumerable.Range(0, 3).Select(i => Spawned("Gem")).ToArray();
 		Assert.All(gems.Zip(gems.Skip(1), (before, after) => after.Item2 - before.Item2), gap => Assert.InRange(gap, 0.95f, 3.15f));
 		Assert.All(gems, gem => Assert.Equal(10, gem.Item1.transform.position.x));
-		ScoreManager.Score = 2000;
-		Spawned("Gem");
-		gems = Enumerable.Range(0, 3).Select(i => Spawned("Gem")).ToArray();
-		Assert.All(gems.Zip(gems.Skip(1), (before, after) => after.Item2 - before.Item2), gap => Assert.InRange(gap, 0.95f, 1.15f));
+		foreach (var score in new[] { 2000, 5000 }) {
+			ScoreManager.Score = score;
+			Spawned("Gem");
+			gems = Enumerable.Range(0, 3).Select(i => Spawned("Gem")).ToArray();
+			Assert.All(gems.Zip(gems.Skip(1), (before, after) => after.Item2 - before.Item2), gap => Assert.InRange(gap, 0.95f, 1.15f));
+		}
 
 		var obstacle = Next("Obsticals");
 		ScoreManager.Score = 999;
@@ -186,7 +190,6 @@ public class RunTests : GameTest {
 		var car = Find<CutieCar>();
 		var pause = GameObject.Find("PausePanel");
 		car.PauseGame();
-		pause.GetComponent<SubMenuMgr>().PauseGame();
 		Assert.True(pause.GetComponent<Animator>().GetBool("Show"));
 		Assert.Equal(0, Time.timeScale);
 		car.ResumePlay();
