@@ -8,7 +8,7 @@ public class CCMainMenu : MonoBehaviour {
 
 	public void Start()
 	{
-		PlayerPrefs.SetString("ralretra.cutiecars.playingstage", string.Empty);
+		PlayerPrefs.SetString(GameKeys.CURRENT_SELECTED_SCENE, string.Empty);
 		RequestBanner();
 
 	}

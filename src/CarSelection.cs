@@ -30,7 +30,7 @@ public class CarSelection : MonoBehaviour
                 carButtons[i].image.sprite = carSprites[i * 2 + 1];
             }
         }
-        txtGemCountText.text = " = " + PlayerPrefs.GetInt("ralretra.cutiecars.gemcount"); //This statement is used to get the count of the gems
+        txtGemCountText.text = " = " + PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR); //This statement is used to get the count of the gems
     }
     public void CloseMsgPanel()
     {
@@ -58,26 +58,26 @@ public class CarSelection : MonoBehaviour
         if (intCar == 0)//This statement is used to select the car 
         {
             interstitial.Show(); //THis statement is used to show the interstitial ad 
-            PlayerPrefs.SetInt("ralretra.cutiecars.selectedcar", carName[intCar]); //THis statement is used to save the selected car 
+            PlayerPrefs.SetInt(GameKeys.CURRENT_SELECTED_PLAYER, carName[intCar]); //THis statement is used to save the selected car 
             SceneManager.LoadScene("stage_selection"); //THis statement is used to load the stage selection 
         }
-        else if (PlayerPrefs.GetInt("ralretra.cutiecars.carlock" + intCar, 1) == 0)
+        else if (PlayerPrefs.GetInt(GameKeys.CAR_LOCK_FLAG + intCar, 1) == 0)
         {
             interstitial.Show(); //THis statement is used to show the interstitial ad 
-            PlayerPrefs.SetInt("ralretra.cutiecars.selectedcar", carName[intCar]); //THis statement is used to save the selected car 
+            PlayerPrefs.SetInt(GameKeys.CURRENT_SELECTED_PLAYER, carName[intCar]); //THis statement is used to save the selected car 
             SceneManager.LoadScene("stage_selection"); //THis statement is used to load the stage selection 
         }
-        else if (PlayerPrefs.GetInt("ralretra.cutiecars.gemcount", 0) >= carUnlockGems[intCar])
+        else if (PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR, 0) >= carUnlockGems[intCar])
         {
-            PlayerPrefs.SetInt("ralretra.cutiecars.carlock" + intCar, 0); //This statement is used to unlock the car 
-            PlayerPrefs.SetInt("ralretra.cutiecars.gemcount", PlayerPrefs.GetInt("ralretra.cutiecars.gemcount", 0) - carUnlockGems[intCar]);
-            PlayerPrefs.SetInt("ralretra.cutiecars.selectedcar", carName[intCar]); //THis statement is used to save the selected car 
+            PlayerPrefs.SetInt(GameKeys.CAR_LOCK_FLAG + intCar, 0); //This statement is used to unlock the car 
+            PlayerPrefs.SetInt(GameKeys.GEM_COUNT_VAR, PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR, 0) - carUnlockGems[intCar]);
+            PlayerPrefs.SetInt(GameKeys.CURRENT_SELECTED_PLAYER, carName[intCar]); //THis statement is used to save the selected car 
             interstitial.Show(); //THis statement is used to show the interstitial ad 
             SceneManager.LoadScene("stage_selection"); //THis statement is used to load the stage selection 
         }
         else
         {
-            txtGemsNeeded.text = "+" + (carUnlockGems[intCar] - PlayerPrefs.GetInt("ralretra.cutiecars.gemcount")); //This statement is used to set the gem needed 
+            txtGemsNeeded.text = "+" + (carUnlockGems[intCar] - PlayerPrefs.GetInt(GameKeys.GEM_COUNT_VAR)); //This statement is used to set the gem needed 
             msgPanel.SetActive(true); //THis statement is used to show the message panel 
         }
     }
