@@ -100,14 +100,14 @@ public class CutieCar : MonoBehaviour {
 		if (CrossPlatformInputManager.GetAxisRaw ("Vertical") > 0 && canJump) {
 			// Move player to upper path
 			GetComponent<Transform> ().position = carPositionB.position;
-			movePlayerPlatform.position = movePlayerPlatform.position = roadPositionB.position;
+			movePlayerPlatform.position = roadPositionB.position;
 			// The layer follows the lane, so that only objects set to collide with that lane's
 			// layer can hit the car.
 			gameObject.layer = LayerMask.NameToLayer ("PlayerB");
 		} else if (CrossPlatformInputManager.GetAxisRaw ("Vertical") < 0 && canJump) {
 			// Move player to lower path
 			GetComponent<Transform> ().position = carPositionA.position;
-			movePlayerPlatform.position = movePlayerPlatform.position = roadPositionA.position;
+			movePlayerPlatform.position = roadPositionA.position;
 			gameObject.layer = LayerMask.NameToLayer ("PlayerA");
 
 		}
