@@ -18,7 +18,6 @@ public class RewardAdClass : MonoBehaviour
 	void Start()
 	{
 		stageSelector = FindObjectOfType<StageSelection> ();
-		rewardBasedVideo = null;
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 
 		// Called when an ad request has successfully loaded.
@@ -151,9 +150,6 @@ public class RewardAdClass : MonoBehaviour
 	/// </summary>
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
-
         if (carUnlock)
         {
             carUnlock = false;

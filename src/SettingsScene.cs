@@ -15,16 +15,14 @@ public class SettingsScene : MonoBehaviour
 		_as = FindObjectOfType<AudioSource> ();
 		// Stored volume runs from 0 to 1 and the slider from 0 to 100. The default 0.5 shows as
 		// 50, and the cast drops fractions, so 0.555 becomes 55.
-		int i = (int)(PlayerPrefs.GetFloat (GameKeys.SOUNDS_VOLUME, 0.5f) * 100);
-		volumeSlider.value = i;
+		volumeSlider.value = (int)(PlayerPrefs.GetFloat (GameKeys.SOUNDS_VOLUME, 0.5f) * 100);
 		music.isOn = PlayerPrefs.GetInt (GameKeys.SOUNDS_ON_OFF, 1) == 1 ? true : false;
 		sfx.isOn = PlayerPrefs.GetInt (GameKeys.SOUNDS_SFX_ON_OFF, 1) == 1 ? true : false;
 		_music = new Music ();
 	}
 	public void ChangeSound()
 	{
-		float f = float.Parse (volumeSlider.value.ToString ()) / 100f;
-		_as.volume = f;
+		_as.volume = volumeSlider.value / 100f;
 
 	}
 	public void SoundOnOff()
@@ -37,8 +35,7 @@ public class SettingsScene : MonoBehaviour
 	/// </summary>
 	public void SaveSettings()
 	{
-		float f = float.Parse (volumeSlider.value.ToString ()) / 100f;
-		PlayerPrefs.SetFloat (GameKeys.SOUNDS_VOLUME, f);
+		PlayerPrefs.SetFloat (GameKeys.SOUNDS_VOLUME, volumeSlider.value / 100f);
 		PlayerPrefs.SetInt (GameKeys.SOUNDS_ON_OFF, music.isOn == true ? 1 : 0);
 		PlayerPrefs.SetInt (GameKeys.SOUNDS_SFX_ON_OFF, sfx.isOn == true ? 1 : 0);
 		SceneManager.LoadScene ("MainMenu");

@@ -136,8 +136,6 @@ namespace GoogleMobileAds.Api
 	}
 
 	public class Reward : EventArgs {
-		public string Type;
-		public double Amount;
 	}
 
 	public class CustomNativeEventArgs : EventArgs {
