@@ -145,9 +145,9 @@ public class CutieCar : MonoBehaviour {
 		// The obstacle is exploded and removed here too, so a single obstacle costs only one life.
 		if (other.gameObject.CompareTag ("Obsticals")) {
 			//Code to destroy stones
-			var cube = other.GetComponent<IExplode>();
-			if(cube != null) {
-				cube.Explode();
+			var obstacle = other.GetComponent<IExplode>();
+			if(obstacle != null) {
+				obstacle.Explode();
 			}
 			// One life is spent per obstacle hit; the heart at the new life count is then emptied,
 			// so with 5 lives the first hit empties index 4 and the last empties index 0.

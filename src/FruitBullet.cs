@@ -29,9 +29,9 @@ public class FruitBullet : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.gameObject.CompareTag ("Obsticals")) {
-			var cube = other.gameObject.GetComponent<IExplode> ();
-			if (cube != null) {
-				cube.Explode ();
+			var obstacle = other.gameObject.GetComponent<IExplode> ();
+			if (obstacle != null) {
+				obstacle.Explode ();
 			}
 			// The obstacle and the bullet are both destroyed, so each bullet scores at most once.
 			Destroy (other.gameObject);

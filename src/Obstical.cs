@@ -14,12 +14,12 @@ public class Obstical : MonoBehaviour, IExplode {
 		// inside the loop.
 		Destroy (gameObject);
 		for (int i = 0; i < noOfBreakageParticals; i++) {
-			var piece1 = Instantiate (explodedParticals, 
+			var piece = Instantiate (explodedParticals, 
 				transform.position, 
 				Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(0f, 360f)));
 			// Each piece gets an impulse that is mostly upward, rightward by 0 to 5 and upward by
 			// 5 to 15.
-			piece1.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (UnityEngine.Random.Range (0f, 5f), UnityEngine.Random.Range (5f, 15f)), ForceMode2D.Impulse);
+			piece.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (UnityEngine.Random.Range (0f, 5f), UnityEngine.Random.Range (5f, 15f)), ForceMode2D.Impulse);
 		}
 	}
 }
